@@ -42,8 +42,7 @@ namespace Fuzzy_Logic_Library
 		}
 		public FuzzyDecision(String name, bool isValid):this(name)
 		{
-			// This overload always sets the decision valid, whatever isValid holds.
-			bIsValidNumber = true;
+			bIsValidNumber = isValid;
 		}
 		public void IncrementDecision()
 		{

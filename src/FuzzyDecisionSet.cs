@@ -72,26 +72,10 @@ namespace Fuzzy_Logic_Library
 			
 			for ( int i = 0; i < Count; i++ )
 			{
-				if ( i + 1 < Count )
-					if ( ( ( FuzzyDecision ) this [ i ] ).Number < ( ( FuzzyDecision ) this [ i + 1 ] ).Number )
-						max = i;
-					else
-						max = i + 1;
-				else
+				if ( ( ( FuzzyDecision ) this [ i ] ).Number > ( ( FuzzyDecision ) this [ max ] ).Number )
 					max = i;
 			}
 			
-			for ( int i = 0; i < Count; i++ )
-			{
-				if ( i + 1 < Count )
-					if ( ( ( FuzzyDecision ) this [ i ] ).Number > ( ( FuzzyDecision ) this [ i + 1 ] ).Number )
-						max = i;
-					else if ( ( ( FuzzyDecision ) this [ i + 1 ] ).Number > ( ( FuzzyDecision ) this [ i ] ).Number )
-						max = i + 1;
-					else
-						max = i;
-			}
-
 			return ( FuzzyDecision ) this [ max ];
 		}
 		
@@ -101,51 +85,14 @@ namespace Fuzzy_Logic_Library
 			
 			for ( int i = 0; i < Count; i++ )
 			{
-				if ( i + 1 < Count )
+				if ( ( ( FuzzyDecision ) this [ i ] ).IsValid )
+				if ( ( ( FuzzyDecision ) this [ max ] ).IsValid )
 				{
-					if ( ( ( FuzzyDecision ) this [ i ] ).IsValid )
-					if ( ( ( FuzzyDecision ) this [ i + 1 ] ).IsValid )
-					if ( ( ( FuzzyDecision ) this [ i ] ).Number < ( ( FuzzyDecision ) this [ i + 1 ] ).Number )
-						max = i;
-					else
-						max = i + 1;
-					else
-						max = i;
-				}
-				else
-				{
-					if ( ( ( FuzzyDecision ) this [ i ] ).IsValid )
-					if ( ( ( FuzzyDecision ) this [ max ] ).IsValid )
-					{
-						if ( ( ( FuzzyDecision ) this [ i ] ).Number < ( ( FuzzyDecision ) this [ max ] ).Number )
-							max = i;
-					}
-					else
-						max = i;
-				}
-			}
-			
-			for ( int i = 0; i < Count; i++ )
-			{
-				if ( i + 1 < Count )
-				{
-					if ( ( ( FuzzyDecision ) this [ i ] ).IsValid )
-					if ( ( ( FuzzyDecision ) this [ i + 1 ] ).IsValid )
-					if ( ( ( FuzzyDecision ) this [ i ] ).Number > ( ( FuzzyDecision ) this [ i + 1 ] ).Number )
-						max = i;
-					else if ( ( ( FuzzyDecision ) this [ i + 1 ] ).Number > ( ( FuzzyDecision ) this [ i ] ).Number )
-						max = i + 1;
-					else
-						max = i;
-					else
-						max = i;
-				}
-				else
-				{
-					if ( ( ( FuzzyDecision ) this [ i ] ).IsValid )
 					if ( ( ( FuzzyDecision ) this [ i ] ).Number > ( ( FuzzyDecision ) this [ max ] ).Number )
 						max = i;
 				}
+				else
+					max = i;
 			}
 			
 			return ( FuzzyDecision ) this [ max ];
@@ -157,12 +104,7 @@ namespace Fuzzy_Logic_Library
 			
 			for ( int i = 0; i < Count; i++ )
 			{
-				if ( i + 1 < Count )
-					if ( ( ( FuzzyDecision ) this [ i ] ).Number < ( ( FuzzyDecision ) this [ i + 1 ] ).Number )
-						min = i;
-					else
-						min = i + 1;
-				else
+				if ( ( ( FuzzyDecision ) this [ i ] ).Number < ( ( FuzzyDecision ) this [ min ] ).Number )
 					min = i;
 			}
 			
@@ -175,28 +117,14 @@ namespace Fuzzy_Logic_Library
 
 			for ( int i = 0; i < Count; i++ )
 			{
-				if ( i + 1 < Count )
+				if ( ( ( FuzzyDecision ) this [ i ] ).IsValid )
+				if ( ( ( FuzzyDecision ) this [ min ] ).IsValid )
 				{
-					if ( ( ( FuzzyDecision ) this [ i ] ).IsValid )
-					if ( ( ( FuzzyDecision ) this [ i + 1 ] ).IsValid )
-					if ( ( ( FuzzyDecision ) this [ i ] ).Number < ( ( FuzzyDecision ) this [ i + 1 ] ).Number )
-						min = i;
-					else
-						min = i + 1;
-					else
+					if ( ( ( FuzzyDecision ) this [ i ] ).Number < ( ( FuzzyDecision ) this [ min ] ).Number )
 						min = i;
 				}
 				else
-				{
-					if ( ( ( FuzzyDecision ) this [ i ] ).IsValid )
-					if ( ( ( FuzzyDecision ) this [ min ] ).IsValid )
-					{
-						if ( ( ( FuzzyDecision ) this [ i ] ).Number < ( ( FuzzyDecision ) this [ min ] ).Number )
-							min = i;
-					}
-					else
-						min = i;
-				}
+					min = i;
 			}
 
 			return ( FuzzyDecision ) this [ min ];

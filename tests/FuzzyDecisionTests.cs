@@ -54,6 +54,32 @@ namespace Fuzzy_Logic_Library.Tests
 
 			sun.ZeroNumber();
 			Assert.Equal(0, sun.Number);
+			Assert.False(new FuzzyDecision("x", false).IsValid);
+		}
+
+		[Fact]
+		public void WinningAndLosingDecisionsWeighEveryEntry()
+		{
+			Assert.Equal(5, Tallied(5, 2, 1).WinningDecision().Number);
+			Assert.Equal(5, Tallied(5, 2, 1).WinningValidDecision().Number);
+			Assert.Equal(1, Tallied(1, 5, 3).LosingDecision().Number);
+			Assert.Equal(1, Tallied(1, 5, 3).LosingValidDecision().Number);
+
+			FuzzyDecisionSet winners = Tallied(9, 1, 4, 6);
+			winners.SetIsValidAt(0, false);
+			Assert.Equal(6, winners.WinningValidDecision().Number);
+			FuzzyDecisionSet losers = Tallied(0, 3, 2);
+			losers.SetIsValidAt(0, false);
+			Assert.Equal(2, losers.LosingValidDecision().Number);
+
+			FuzzyDecisionSet ties = Tallied(3, 7, 7, 3);
+			Assert.Same(ties[1], ties.WinningDecision());
+			Assert.Same(ties[0], ties.LosingDecision());
+			FuzzyDecisionSet none = Tallied(3, 5);
+			none.SetIsValidAt(0, false);
+			none.SetIsValidAt(1, false);
+			Assert.Same(none[0], none.WinningValidDecision());
+			Assert.Same(none[0], none.LosingValidDecision());
 		}
 
 		[Fact]
