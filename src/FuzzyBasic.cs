@@ -124,14 +124,12 @@ namespace Fuzzy_Logic_Library
 					Membership = (double) 1;
 				else if(Number < tempVar)
 				{	// the number is less than the midpoint
-					// This halves the midpoint itself, not the distance from Minimum, so the slice
-					// points stay relative to zero when Minimum is not zero.
-					double tVar = tempVar - (tempVar/2); // slice that portion in two
+					double tVar = tempVar - ((tempVar - Minimum)/2); // slice that portion in two
 					if(Number == tVar) // is it the slice
 						Membership = (double) 0.50;
 					else if(Number > tVar) // slice one
 					{
-						double tVar2 = tVar + (tVar/2); // slice that in two
+						double tVar2 = tVar + ((tempVar - tVar)/2); // slice that in two
 						if(Number == tVar2) // is it the slice
 							Membership = (double) 0.75;
 						else if(Number > tVar2) // slice one
@@ -142,7 +140,7 @@ namespace Fuzzy_Logic_Library
 					}
 					else // current number is less than slice one
 					{
-						double tVar2 = tVar - (tVar/2); // slice number one in two
+						double tVar2 = tVar - ((tVar - Minimum)/2); // slice number one in two
 						if(Number == tVar2) // is it the slice
 							Membership = (double) 0.25;
 						else if(Number > tVar2) // slice one
@@ -153,9 +151,7 @@ namespace Fuzzy_Logic_Library
 				}
 				else // the number is more than the midpoint
 				{
-					// Likewise this adds half the midpoint, so with Minimum 0 and Maximum 8 the
-					// slice is 6; for larger minimums it can lie beyond Maximum.
-					double tVar = tempVar + (tempVar/2); // slice that portion in two
+					double tVar = tempVar + ((Maximum - tempVar)/2); // slice that portion in two
 					if(Number == tVar)
 						Membership = (double) 1.50;
 					else if(Number > tVar)

@@ -135,7 +135,7 @@ namespace Fuzzy_Logic_Library
 		{
 			if (num.Number == 0 || number == 0)
 			{
-				FuzzyNumber	temp = new FuzzyNumber(num.Number, num.Minimum, num.Maximum);
+				FuzzyNumber	temp = new FuzzyNumber(0, num.Minimum, num.Maximum);
 				temp.SetMembership();
 				return temp;
 			}
@@ -149,7 +149,7 @@ namespace Fuzzy_Logic_Library
 		{
 			if (num.Number == 0 || number.Number == 0)
 			{
-				FuzzyNumber	temp = new FuzzyNumber(num.Number, num.Minimum, num.Maximum);
+				FuzzyNumber	temp = new FuzzyNumber(0, num.Minimum, num.Maximum);
 				temp.SetMembership();
 				return temp;
 			}

@@ -74,9 +74,7 @@ namespace Fuzzy_Logic_Library
 			for(int i=0; i<Count; i++)
 			{
 				ctmousy = ((FuzzyBasic) this[i]).Membership;
-				// sofar starts at 0, so no membership can be both below it and above 1; this loop
-				// never selects and the first item is always returned.
-				if(ctmousy < sofar && ctmousy > 1)
+				if(ctmousy > sofar && ctmousy > 1)
 				{
 					larger = i;
 					sofar = ctmousy;

@@ -173,11 +173,10 @@ namespace Fuzzy_Logic_Library
 			Word = word;			
 		}
 
-		public FuzzyWord(string word, double minMaxDifference) : this(word)
+		public FuzzyWord(string word, double minMaxDifference) : this()
 		{
-			// Assigned after Word has already computed Minimum and Maximum, so this margin does
-			// not apply to them until Word is set again.
 			dMinMaxDifference = minMaxDifference;
+			Word = word;
 		}
 
 		public FuzzyWord Compare(string comparison)

@@ -56,6 +56,11 @@ namespace Fuzzy_Logic_Library.Tests
 			Assert.Equal(8, doubled.Maximum);
 			Assert.Equal(1.5, doubled.Membership);
 			Assert.Equal(0.75, new FuzzyNumber("named", 3, 0, 8).Membership);
+
+			double[] numbers = { 101, 102.5, 104, 105, 106.25, 109 };
+			double[] memberships = { 0.12, 0.5, 0.87, 1, 1.25, 1.87 };
+			for (int i = 0; i < numbers.Length; i++)
+				Assert.Equal(memberships[i], new FuzzyNumber("n", numbers[i], 100, 110).Membership);
 		}
 
 		[Fact]
@@ -72,6 +77,9 @@ namespace Fuzzy_Logic_Library.Tests
 			Assert.Equal(0.25, (two - 1).Membership);
 			Assert.Equal(0.25, (two - wide).Membership);
 			Assert.Equal(1.5, (two * 3).Membership);
+			Assert.Equal(0, (two * 0).Number);
+			Assert.Equal(8, (two * 0).Maximum);
+			Assert.Equal(0, (two * new FuzzyNumber(0, 0, 100)).Number);
 			Assert.Equal(0.75, (new FuzzyNumber(6, 0, 8) / 2).Membership);
 			Assert.Equal(1, (new FuzzyNumber(8, 0, 8) / new FuzzyNumber(2, 0, 100)).Membership);
 			Assert.Equal(3, (new FuzzyNumber(7, 0, 8) % 4).Number);
@@ -128,13 +136,15 @@ namespace Fuzzy_Logic_Library.Tests
 		{
 			FuzzyParagraphSet set = new FuzzyParagraphSet("Ages");
 			FuzzyNumber near = new FuzzyNumber(3, 0, 8);
+			FuzzyNumber above = new FuzzyNumber(6, 0, 8);
 			set.Add(new FuzzyNumber(2, 0, 8));
 			set.Add(near);
-			set.Add(new FuzzyNumber(6, 0, 8));
+			set.Add(above);
 
 			Assert.False(set.IsCompleteMembership());
 			Assert.Null(set.GetCompleteMembership());
 			Assert.Same(near, set.GetBestMembershipValue());
+			Assert.Same(above, set.GetHighestBestMembershipValue());
 
 			FuzzyNumber peak = new FuzzyNumber("peak", 4, 0, 8);
 			set.Add(peak);
@@ -146,10 +156,17 @@ namespace Fuzzy_Logic_Library.Tests
 			Assert.Contains(peak.ToString(), set.FuzzyPrintOut);
 
 			FuzzyParagraphSet upper = new FuzzyParagraphSet();
-			FuzzyNumber first = new FuzzyNumber(6, 0, 8);
+			FuzzyNumber first = new FuzzyNumber(5, 0, 8);
+			FuzzyNumber highest = new FuzzyNumber(7, 0, 8);
 			upper.Add(first);
-			upper.Add(new FuzzyNumber(7, 0, 8));
+			upper.Add(highest);
 			Assert.Same(first, upper.GetBestMembershipValue());
+			Assert.Same(highest, upper.GetHighestBestMembershipValue());
+
+			FuzzyParagraphSet lower = new FuzzyParagraphSet();
+			lower.Add(near);
+			lower.Add(new FuzzyNumber(2, 0, 8));
+			Assert.Same(near, lower.GetHighestBestMembershipValue());
 		}
 	}
 }

@@ -22,6 +22,10 @@ namespace Fuzzy_Logic_Library.Tests
 			Assert.Null(house.Compare("HOUSE"));
 			house.LowerCase = true;
 			Assert.Equal(1, house.Compare("HOUSE").ComparedMembership);
+
+			FuzzyWord narrow = new FuzzyWord("ab", 3);
+			Assert.Equal(192, narrow.Minimum);
+			Assert.Equal(198, narrow.Maximum);
 		}
 
 		[Fact]
