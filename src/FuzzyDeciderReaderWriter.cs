@@ -333,9 +333,9 @@ namespace Fuzzy_Logic_Library
 
 		#region Xml Reading
 		/// <summary>
-		/// Moves forward to the first node named xmlName and then one node further, taking that
-		/// node's value; this reads the text of a simple element and gives an empty value for an
-		/// element whose first child is another element.
+		/// Moves forward to the first node named xmlName that is not an end tag and then one node
+		/// further, taking that node's value; this reads the text of a simple element and gives an
+		/// empty value for an element whose first child is another element.
 		/// </summary>
 		public bool ReadXmlElement(String xmlName, out String xmlValue)
 		{
@@ -343,10 +343,17 @@ namespace Fuzzy_Logic_Library
 			xmlValue = "";
 			try
 			{
-				// Scanning is forward only: an element already passed is not found again and the
-				// loop keeps reading until the end of the file.
-				while(xmlReader.Name != xmlName)
-					xmlReader.Read();
+				// Scanning is forward only: an element already passed is not found again, and
+				// reaching the end of the file is an error.
+				while(xmlReader.Name != xmlName || xmlReader.NodeType == XmlNodeType.EndElement)
+				{
+					if(!xmlReader.Read())
+					{
+						strError = "Error end of file reached trying to read " + xmlName;
+						bIsError = true;
+						return bIsError;
+					}
+				}
 				xmlReader.Read();
 				xmlValue = xmlReader.Value;
 			}

@@ -41,6 +41,10 @@ namespace Fuzzy_Logic_Library.Tests
 			string value;
 			Assert.False(decider.ReadXmlElement("Decision", out value));
 			Assert.Equal("sun", value);
+			Assert.False(decider.ReadXmlElement("Decision", out value));
+			Assert.Equal("rain", value);
+			Assert.True(decider.ReadXmlElement("Title", out value));
+			Assert.True(decider.IsError);
 			Assert.False(decider.ReadXmlElementFromBeginning("Title", out value));
 			Assert.Equal("Weather", value);
 			decider.CloseReader();
