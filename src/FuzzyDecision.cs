@@ -67,13 +67,13 @@ namespace Fuzzy_Logic_Library
 			Number = 0;
 		}
 		/// <summary>
-		/// Returns a copy of the higher tally. An invalid caller always yields the other decision,
-		/// and an invalid or null argument yields this one.
+		/// Returns a copy of the higher tally. An invalid caller always yields the other decision
+		/// (null when there is none), and an invalid or null argument yields this one.
 		/// </summary>
 		public FuzzyDecision Compare(FuzzyDecision decision)
 		{
 			if(!IsValid)
-				return new FuzzyDecision(decision);
+				return decision == null ? null : new FuzzyDecision(decision);
 			else if(decision == null || !decision.IsValid)
 				return new FuzzyDecision(this);
 			else if (Number > decision.Number)
@@ -85,10 +85,8 @@ namespace Fuzzy_Logic_Library
 				if(Number == decision.Number)
 				{
 					Random rand = new Random();
-					// Next(3) returns 0, 1 or 2, and only 1 picks this decision, so on a tie the
-					// argument wins about two times in three. A new Random per call can repeat
-					// seeds when calls come close together.
-					switch(rand.Next(3))
+					// Next(1, 3) returns 1 or 2, so each side wins a tie half the time.
+					switch(rand.Next(1, 3))
 					{
 						case 1:
 							return new FuzzyDecision(this);

@@ -312,13 +312,11 @@ namespace Fuzzy_Logic_Library
 
 			if ( Count > 1 )
 			{
-				int index = 0;
+				double index = 0;
 				int winner = 0;
 				int total = 0;
 				
-				// Number is truncated to int, and the equality tests below compare each Number
-				// against this int.
-				index = ( int ) WinningValidDecision ( ).Number;
+				index = WinningValidDecision ( ).Number;
 				
 				// Raises the threshold to each valid entry at or above it and counts them in
 				// total. Only a total of 1 skips the random draw.
@@ -327,7 +325,7 @@ namespace Fuzzy_Logic_Library
 					if ( ( ( FuzzyDecision ) this [ i ] ).Number >= index )
 					if ( ( ( FuzzyDecision ) this [ i ] ).IsValid )
 					{
-						index = ( int ) ( ( FuzzyDecision ) this [ i ] ).Number;
+						index = ( ( FuzzyDecision ) this [ i ] ).Number;
 						total ++;
 					}
 				}

@@ -48,6 +48,7 @@ namespace Fuzzy_Logic_Library
 				if ( ( ( FuzzySet ) this [ i ] ).Name == name )
 				{
 					RemoveAt ( i );
+					i --;
 				}
 		}
 	}
@@ -74,7 +75,7 @@ namespace Fuzzy_Logic_Library
 
 			if ( Count >= 1 )
 			{
-				int index = 0;
+				double index = 0;
 				int winner = 0;
 
 				for ( int i = 0; i < Count; i++)
@@ -91,14 +92,13 @@ namespace Fuzzy_Logic_Library
 				if ( Count == 0 )
 					return null;
 
-				// Truncated to int, like the threshold in FuzzyDecisionSet.Compare.
-				index = ( int ) ( ( FuzzyDecisionSet ) this [ 0 ] ).Decision.Number;
+				index = ( ( FuzzyDecisionSet ) this [ 0 ] ).Decision.Number;
 
 				for ( int i = 0; i < Count; i++ )
 				{
 					if ( ( ( FuzzyDecisionSet ) this [ i ] ).Decision.Number > index )
 					if ( ( ( FuzzyDecisionSet ) this [ i ] ).IsValid )
-						index = ( int ) ( ( FuzzyDecisionSet ) this [ i ] ).Decision.Number;
+						index = ( ( FuzzyDecisionSet ) this [ i ] ).Decision.Number;
 				}
 				
 				for ( int i = 0; i < Count; i++ )

@@ -41,6 +41,7 @@ namespace Fuzzy_Logic_Library.Tests
 			Assert.Equal("sun", sun.Compare(rain).Name);
 			Assert.Equal("sun", rain.Compare(sun).Name);
 			Assert.Equal("sun", sun.Compare(null).Name);
+			Assert.Null(rain.Compare(null));
 			Assert.Equal("fog", sun.Compare(fog).Name);
 			Assert.Equal("fog", fog.Compare(sun).Name);
 			Assert.NotSame(fog, fog.Compare(sun));
@@ -156,6 +157,11 @@ namespace Fuzzy_Logic_Library.Tests
 			Assert.True(tie.GetValidAt(1));
 			Assert.False(tie.GetValidAt(2));
 			Assert.True(tie.GetValidAt(3));
+
+			FuzzyDecisionSet fractions = Tallied(0, 0);
+			fractions.GetDecisionAt(0).Number = 1.5;
+			fractions.GetDecisionAt(1).Number = 2.5;
+			Assert.Same(fractions[1], fractions.Compare());
 		}
 
 		[Fact]
@@ -205,6 +211,13 @@ namespace Fuzzy_Logic_Library.Tests
 			FuzzyDecisionSetCollection invalid = new FuzzyDecisionSetCollection();
 			invalid.Add(Scored("dead", 5, false));
 			Assert.Null(invalid.Compare());
+
+			FuzzyDecisionSetCollection fractions = new FuzzyDecisionSetCollection();
+			fractions.Add(Scored("half", 2.5, true));
+			fractions.Add(Scored("also half", 2.5, true));
+			fractions.Add(Scored("low", 1.5, true));
+			Assert.Equal(2.5, fractions.Compare().Decision.Number);
+			Assert.Equal(2, fractions.Count);
 		}
 	}
 }
