@@ -232,10 +232,10 @@ namespace Fuzzy_Logic_Library
 		///<summary>Allows a FuzzyDouble to be used in an is equal comparison with another FuzzyDouble</summary>
 		public static bool operator ==(FuzzyDouble num, FuzzyDouble number)
 		{	
-			// The cast to object avoids calling this operator again; a null right side gives
-			// false, but a null left side still throws.
-			if((object)number == null)
-				return false;
+			// The casts to object avoid calling this operator again; two nulls are equal and
+			// one null is not.
+			if((object)num == null || (object)number == null)
+				return (object)num == (object)number;
 			// NaN never equals anything, itself included, so a NaN value makes this false.
 			if(num.Number == number.Number)
 				return true;
@@ -255,7 +255,8 @@ namespace Fuzzy_Logic_Library
 		///<summary>Allows a FuzzyDouble to be used in an is not equal comparison with an FuzzyDouble</summary>
 		public static bool operator !=(FuzzyDouble num, FuzzyDouble number)
 		{	
-			// This overload has no null check, so a null on either side throws.
+			if((object)num == null || (object)number == null)
+				return (object)num != (object)number;
 			if(num.Number != number.Number)
 				return true;
 			else

@@ -234,8 +234,10 @@ namespace Fuzzy_Logic_Library
 		///<summary>Allows a FuzzyInteger to be used in an is equal comparison with another FuzzyInteger</summary>
 		public static bool operator ==(FuzzyInteger num, FuzzyInteger number)
 		{	
-			// Because == is overloaded, comparing against null calls this method and throws
-			// instead of returning false.
+			// The casts to object avoid calling this operator again; two nulls are equal and
+			// one null is not.
+			if((object)num == null || (object)number == null)
+				return (object)num == (object)number;
 			if(num.Number == number.Number)
 				return true;
 			else
@@ -254,7 +256,9 @@ namespace Fuzzy_Logic_Library
 		///<summary>Allows a FuzzyInteger to be used in an is not equal comparison with an FuzzyInteger</summary>
 		public static bool operator !=(FuzzyInteger num, FuzzyInteger number)
 		{	
-			// Always the inverse of == for non-null operands, since both compare Number alone.
+			// Always the inverse of ==, since both compare Number alone.
+			if((object)num == null || (object)number == null)
+				return (object)num != (object)number;
 			if(num.Number != number.Number)
 				return true;
 			else

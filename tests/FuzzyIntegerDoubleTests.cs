@@ -31,6 +31,12 @@ namespace Fuzzy_Logic_Library.Tests
 			Assert.True(two < 3);
 			Assert.True(two >= new FuzzyInteger(2));
 			Assert.False(seven <= 7);
+
+			FuzzyInteger none = null;
+			Assert.False(seven == null);
+			Assert.True(seven != null);
+			Assert.True(none == null);
+			Assert.False(none != null);
 		}
 
 		[Fact]
@@ -51,6 +57,10 @@ namespace Fuzzy_Logic_Library.Tests
 			Assert.True(half < new FuzzyDouble(3));
 			Assert.True(half == new FuzzyDouble(2.5));
 			Assert.False(half == (FuzzyDouble) null);
+			Assert.True(half != null);
+			FuzzyDouble none = null;
+			Assert.True(none == null);
+			Assert.False(none != null);
 			Assert.True(half != 2);
 			Assert.True(half >= 2);
 		}
