@@ -68,6 +68,9 @@ namespace Fuzzy_Logic_Library
 				else
 					strSentence.Append(strParagraph[nIdx]);
 			}
+			// a last sentence with no closing '.' or '?' is added as it stands
+			if(strSentence.ToString().Trim().Length > 0)
+				arrayParagraph.Add(new FuzzySentence(strSentence.ToString().Trim()));
 		}
 	}
 }

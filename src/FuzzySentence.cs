@@ -14,8 +14,7 @@ namespace Fuzzy_Logic_Library
 		private ArrayList arraySentence;
 
 		/// <summary>
-		/// Stays '\0' until AddSentence sees a '.' or '?', and that null character is then appended
-		/// to Sentence.
+		/// Stays '\0' until AddSentence sees a '.' or '?', and is left out of Sentence until then.
 		/// </summary>
 		private char finalPunctuation;
 		
@@ -33,7 +32,7 @@ namespace Fuzzy_Logic_Library
 					// last word.
 					if(nIdx != arraySentence.Count - 1)
 						sentence.Append(" ");
-					else
+					else if(finalPunctuation != '\0')
 						sentence.Append(finalPunctuation);
 				}
 				return sentence.ToString();
@@ -79,14 +78,15 @@ namespace Fuzzy_Logic_Library
 
 					lastIndex = nIdx + 1;
 				}
-				// Text after the last space with no closing '.' or '?' is never added, so "hi
-				// there" yields only "hi".
 				if(strSentence[nIdx] == '.' || strSentence[nIdx] == '?')
 				{
 					arraySentence.Add(new FuzzyWord(strSentence.Substring(lastIndex, nIdx - lastIndex)));
 					finalPunctuation = strSentence[nIdx];
 				}
 			}
+			// text after the last space with no closing '.' or '?' is the last word
+			if(lastIndex < strSentence.Length && strSentence.IndexOfAny(new char[] {'.', '?'}, lastIndex) == -1)
+				arraySentence.Add(new FuzzyWord(strSentence.Substring(lastIndex)));
 		}
 	}
 }

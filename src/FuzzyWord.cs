@@ -184,12 +184,11 @@ namespace Fuzzy_Logic_Library
 			if(comparison == "" || comparison == null)
 				return null;
 			
-			// Only one trailing character is removed, and only if the string ends with
-			// punctuation; "a.b" still loses its last letter.
-			if(comparison.IndexOfAny(punctuationArray) != -1)
+			// Only a string that ends with punctuation is cut, and a dash just before it goes too.
+			if(comparison.LastIndexOfAny(punctuationArray) == comparison.Length - 1)
 			{
 				// cuts off any dashes
-				if(comparison.LastIndexOf('-') != -1)
+				if(comparison.Length > 1 && comparison[comparison.Length - 2] == '-')
 					comparison = comparison.Remove(comparison.Length - 1, 1);
 				
 				// removes any punctuation
@@ -301,7 +300,7 @@ namespace Fuzzy_Logic_Library
 					return newWord;
 				}
 				else if(comparison.Length <= Word.Length
-					&& Word.Length - MaximumIncorrectLetters > 0)
+					&& nMatchingLetters + MaximumIncorrectLetters >= Word.Length)
 				{
 					FuzzyWord newWord = new FuzzyWord(comparison);
 

@@ -18,6 +18,8 @@ namespace Fuzzy_Logic_Library.Tests
 			Assert.Null(house.Compare("xyz"));
 			Assert.Null(house.Compare(""));
 			Assert.Null(house.Compare("."));
+			Assert.Equal(1, new FuzzyWord("10:30").Compare("10:30").ComparedMembership);
+			Assert.Equal(1, new FuzzyWord("well-known").Compare("well-known,").ComparedMembership);
 
 			Assert.Null(house.Compare("HOUSE"));
 			house.LowerCase = true;
@@ -35,11 +37,13 @@ namespace Fuzzy_Logic_Library.Tests
 			Assert.Equal("the cat sat.", sentence.Sentence);
 			sentence.AddSentence("a dog ran?");
 			Assert.Equal("a dog ran?", sentence.Sentence);
+			Assert.Equal("hi there", new FuzzySentence("hi there").Sentence);
 
 			FuzzyParagraph paragraph = new FuzzyParagraph("The cat sat. Did it stay? ");
 			Assert.Equal("The cat sat. Did it stay?", paragraph.Paragraph);
 			paragraph.AddSentence(new FuzzySentence("Yes."));
 			Assert.Equal("The cat sat. Did it stay? Yes.", paragraph.Paragraph);
+			Assert.Equal("The cat sat. It stayed", new FuzzyParagraph("The cat sat. It stayed").Paragraph);
 		}
 	}
 }
