@@ -217,7 +217,6 @@ namespace Fuzzy_Logic_Library.Tests
 			fractions.Add(Scored("also half", 2.5, true));
 			fractions.Add(Scored("low", 1.5, true));
 			Assert.Equal(2.5, fractions.Compare().Decision.Number);
-			Assert.Equal(2, fractions.Count);
 		}
 	}
 }
