@@ -256,9 +256,9 @@ namespace Fuzzy_Logic_Library
 		///<summary>Allows a FuzzyInteger to be used in an is not equal comparison with an FuzzyInteger</summary>
 		public static bool operator !=(FuzzyInteger num, FuzzyInteger number)
 		{	
-			// Always the inverse of ==, since both compare Number alone.
 			if((object)num == null || (object)number == null)
 				return (object)num != (object)number;
+			// Always the inverse of ==, since both compare Number alone.
 			if(num.Number != number.Number)
 				return true;
 			else

@@ -187,7 +187,7 @@ namespace Fuzzy_Logic_Library
 			// Only a string that ends with punctuation is cut, and a dash just before it goes too.
 			if(comparison.LastIndexOfAny(punctuationArray) == comparison.Length - 1)
 			{
-				// cuts off any dashes
+				// cuts off a dash before the punctuation
 				if(comparison.Length > 1 && comparison[comparison.Length - 2] == '-')
 					comparison = comparison.Remove(comparison.Length - 1, 1);
 				
