@@ -55,14 +55,14 @@ namespace Fuzzy_Logic_Library
 		{ // found the num with highest part memb, at this moment in time with current numb...
 			// Picks the highest membership under 1, the lower half. If none is above 0, index 0 is
 			// returned, and an empty set throws.
-			int larger = 0; double sofar = 0, ctmousy = 0;
+			int larger = 0; double sofar = 0, membership = 0;
 			for(int i=0; i<Count; i++)
 			{
-				ctmousy = ((FuzzyBasic) this[i]).Membership;
-				if(ctmousy > sofar && ctmousy < 1)
+				membership = ((FuzzyBasic) this[i]).Membership;
+				if(membership > sofar && membership < 1)
 				{
 					larger = i;
-					sofar = ctmousy;
+					sofar = membership;
 				}
 			}
 			return (FuzzyBasic) this[larger];			
@@ -70,14 +70,14 @@ namespace Fuzzy_Logic_Library
 		public FuzzyBasic GetHighestBestMembershipValue()	
 		{ // similar to above, for thos who find the latter part of
 			// the memb table to be more favourable
-			int larger = 0; double sofar = 0, ctmousy = 0;
+			int larger = 0; double sofar = 0, membership = 0;
 			for(int i=0; i<Count; i++)
 			{
-				ctmousy = ((FuzzyBasic) this[i]).Membership;
-				if(ctmousy > sofar && ctmousy > 1)
+				membership = ((FuzzyBasic) this[i]).Membership;
+				if(membership > sofar && membership > 1)
 				{
 					larger = i;
-					sofar = ctmousy;
+					sofar = membership;
 				}
 			}
 			return (FuzzyBasic) this[larger];	
