@@ -118,21 +118,21 @@ namespace Fuzzy_Logic_Library
 			else
 			{	/* going to go along the lines of working out the middle range and
 				   comparing this with the value to determine membership */
-				double tempVar = Minimum + ((Maximum - Minimum) / 2);
+				double midpoint = Minimum + ((Maximum - Minimum) / 2);
 				// checks the numbers value againsts the midpoint for memberships
-				if(Number == tempVar)
+				if(Number == midpoint)
 					Membership = (double) 1;
-				else if(Number < tempVar)
+				else if(Number < midpoint)
 				{	// the number is less than the midpoint
-					double tVar = tempVar - ((tempVar - Minimum)/2); // slice that portion in two
-					if(Number == tVar) // is it the slice
+					double quarterMark = midpoint - ((midpoint - Minimum)/2); // slice that portion in two
+					if(Number == quarterMark) // is it the slice
 						Membership = (double) 0.50;
-					else if(Number > tVar) // slice one
+					else if(Number > quarterMark) // slice one
 					{
-						double tVar2 = tVar + ((tempVar - tVar)/2); // slice that in two
-						if(Number == tVar2) // is it the slice
+						double eighthMark = quarterMark + ((midpoint - quarterMark)/2); // slice that in two
+						if(Number == eighthMark) // is it the slice
 							Membership = (double) 0.75;
-						else if(Number > tVar2) // slice one
+						else if(Number > eighthMark) // slice one
 							/* "no-man's" land between slice and peak */
 							Membership = (double) 0.87;
 						else
@@ -140,10 +140,10 @@ namespace Fuzzy_Logic_Library
 					}
 					else // current number is less than slice one
 					{
-						double tVar2 = tVar - ((tVar - Minimum)/2); // slice number one in two
-						if(Number == tVar2) // is it the slice
+						double eighthMark = quarterMark - ((quarterMark - Minimum)/2); // slice number one in two
+						if(Number == eighthMark) // is it the slice
 							Membership = (double) 0.25;
-						else if(Number > tVar2) // slice one
+						else if(Number > eighthMark) // slice one
 							Membership = (double) 0.37;
 						else
 							Membership = (double) 0.12; // slice two
@@ -151,25 +151,25 @@ namespace Fuzzy_Logic_Library
 				}
 				else // the number is more than the midpoint
 				{
-					double tVar = tempVar + ((Maximum - tempVar)/2); // slice that portion in two
-					if(Number == tVar)
+					double quarterMark = midpoint + ((Maximum - midpoint)/2); // slice that portion in two
+					if(Number == quarterMark)
 						Membership = (double) 1.50;
-					else if(Number > tVar)
+					else if(Number > quarterMark)
 					{
-						double tVar2 = tVar + ((Maximum - tVar)/2); // slice as above
-						if(Number == tVar2)
+						double eighthMark = quarterMark + ((Maximum - quarterMark)/2); // slice as above
+						if(Number == eighthMark)
 							Membership = (double) 1.75;
-						else if(Number > tVar2) // no mans land
+						else if(Number > eighthMark) // no mans land
 							Membership = (double) 1.87;
 						else
 							Membership = (double) 1.63;
 					}
 					else
 					{
-						double tVar2 = tVar - ((tVar - tempVar)/2);
-						if(Number == tVar2)
+						double eighthMark = quarterMark - ((quarterMark - midpoint)/2);
+						if(Number == eighthMark)
 							Membership = (double) 1.25;
-						else if(Number > tVar2)
+						else if(Number > eighthMark)
 							Membership = (double) 1.37;
 						else
 							Membership = (double) 1.12;
