@@ -78,13 +78,13 @@ namespace Fuzzy_Logic_Library
 		{
 			// ensures that the values are not left uninitialised and thus freeing
 			// the classes from exceptions
-			Minimum = (double) 0;
+			Minimum = 0;
 			// Maximum is set to zero before Number, so SetMembership returns early here and
 			// Membership stays at zero.
-			Maximum = (double) 0;
-			Number = (double) 0;
-			dMembership = (double) 0;
-			ID = (double) 0;
+			Maximum = 0;
+			Number = 0;
+			dMembership = 0;
+			ID = 0;
 			Name = "";
 		}
 		public FuzzyBasic(FuzzyBasic fuzzy)
@@ -114,65 +114,65 @@ namespace Fuzzy_Logic_Library
 
 			/* ensuring its within the range else membership is automatically 0. */
 			if(Number > Maximum || Number <= Minimum)
-				Membership = (double) 0;
+				Membership = 0;
 			else
 			{	/* going to go along the lines of working out the middle range and
 				   comparing this with the value to determine membership */
 				double midpoint = Minimum + ((Maximum - Minimum) / 2);
 				// checks the numbers value againsts the midpoint for memberships
 				if(Number == midpoint)
-					Membership = (double) 1;
+					Membership = 1;
 				else if(Number < midpoint)
 				{	// the number is less than the midpoint
 					double quarterMark = midpoint - ((midpoint - Minimum)/2); // slice that portion in two
 					if(Number == quarterMark) // is it the slice
-						Membership = (double) 0.50;
+						Membership = 0.50;
 					else if(Number > quarterMark) // slice one
 					{
 						double eighthMark = quarterMark + ((midpoint - quarterMark)/2); // slice that in two
 						if(Number == eighthMark) // is it the slice
-							Membership = (double) 0.75;
+							Membership = 0.75;
 						else if(Number > eighthMark) // slice one
 							/* "no-man's" land between slice and peak */
-							Membership = (double) 0.87;
+							Membership = 0.87;
 						else
-							Membership = (double) 0.63; // ", slice two
+							Membership = 0.63; // ", slice two
 					}
 					else // current number is less than slice one
 					{
 						double eighthMark = quarterMark - ((quarterMark - Minimum)/2); // slice number one in two
 						if(Number == eighthMark) // is it the slice
-							Membership = (double) 0.25;
+							Membership = 0.25;
 						else if(Number > eighthMark) // slice one
-							Membership = (double) 0.37;
+							Membership = 0.37;
 						else
-							Membership = (double) 0.12; // slice two
+							Membership = 0.12; // slice two
 					}
 				}
 				else // the number is more than the midpoint
 				{
 					double quarterMark = midpoint + ((Maximum - midpoint)/2); // slice that portion in two
 					if(Number == quarterMark)
-						Membership = (double) 1.50;
+						Membership = 1.50;
 					else if(Number > quarterMark)
 					{
 						double eighthMark = quarterMark + ((Maximum - quarterMark)/2); // slice as above
 						if(Number == eighthMark)
-							Membership = (double) 1.75;
+							Membership = 1.75;
 						else if(Number > eighthMark) // no mans land
-							Membership = (double) 1.87;
+							Membership = 1.87;
 						else
-							Membership = (double) 1.63;
+							Membership = 1.63;
 					}
 					else
 					{
 						double eighthMark = quarterMark - ((quarterMark - midpoint)/2);
 						if(Number == eighthMark)
-							Membership = (double) 1.25;
+							Membership = 1.25;
 						else if(Number > eighthMark)
-							Membership = (double) 1.37;
+							Membership = 1.37;
 						else
-							Membership = (double) 1.12;
+							Membership = 1.12;
 					}
 				}
 			}
