@@ -251,22 +251,20 @@ namespace Fuzzy_Logic_Library
 				// Reading Number is only a probe for null; the value is not used.
 				double tempVal = fuzzyBasicOne.Number;
 			}
-			catch(System.NullReferenceException nrExp)
+			catch(System.NullReferenceException)
 			{
 				/* error is being trapped so that two possibly null values can be
 				 * compared, return true only when both are null and false when
 				 * only one is null
 				 */
-				String errorMsg = nrExp.Message;
 				isNullExc = true;
 			}
 			try
 			{
 				double tempVal = fuzzyBasicTwo.Number;
 			}
-			catch (System.NullReferenceException nrExp)
+			catch (System.NullReferenceException)
 			{
-				String errorMsg = nrExp.Message;
 				if(isNullExc)
 					isOtherNullExc = true;
 				else
@@ -294,18 +292,16 @@ namespace Fuzzy_Logic_Library
 			{
 				double tempVal = fuzzyBasicOne.Number;
 			}
-			catch(System.NullReferenceException nrExp)
+			catch(System.NullReferenceException)
 			{
-				String errorMsg = nrExp.Message;
 				isNullExc = true;
 			}
 			try
 			{
 				double tempVal = fuzzyBasicTwo.Number;
 			}
-			catch (System.NullReferenceException nrExp)
+			catch (System.NullReferenceException)
 			{
-				String errorMsg = nrExp.Message;
 				if(isNullExc)
 					isOtherNullExc = true;
 				else

@@ -142,9 +142,8 @@ namespace Fuzzy_Logic_Library
 						fileStream = new FileStream(strFileName, FileMode.CreateNew,
 							FileAccess.Write,FileShare.ReadWrite);
 					}
-					catch (IOException e)
+					catch (IOException)
 					{
-						String tempStr = e.Message;
 						fileStream = new FileStream(strFileName, FileMode.Create,
 							FileAccess.Write,FileShare.ReadWrite);
 					}

@@ -136,22 +136,20 @@ namespace Fuzzy_Logic_Library
 				// ID is read only to detect a null operand.
 				double tempVal = fuzzyDecisionOne.ID;
 			}
-			catch(System.NullReferenceException nrExp)
+			catch(System.NullReferenceException)
 			{
 				/* error is being trapped so that two possibly null decisions can
 				 * be compared, return true only when both are null and false when
 				 * only one is null
 				 */
-				String errorMsg = nrExp.Message;
 				isNullExc = true;
 			}
 			try
 			{
 				double tempVal = fuzzyDecisionTwo.ID;
 			}
-			catch (System.NullReferenceException nrExp)
+			catch (System.NullReferenceException)
 			{
-				String errorMsg = nrExp.Message;
 				if(isNullExc)
 					isOtherNullExc = true;
 				else
@@ -181,22 +179,20 @@ namespace Fuzzy_Logic_Library
 			{
 				double tempVal = fuzzyDecisionOne.ID;
 			}
-			catch(System.NullReferenceException nrExp)
+			catch(System.NullReferenceException)
 			{
 				/* error is being trapped so that two possibly null decisions can
 				 * be compared, return false only when both are null and true when
 				 * only one is null
 				 */
-				String errorMsg = nrExp.Message;
 				isNullExc = true;
 			}
 			try
 			{
 				double tempVal = fuzzyDecisionTwo.ID;
 			}
-			catch (System.NullReferenceException nrExp)
+			catch (System.NullReferenceException)
 			{
-				String errorMsg = nrExp.Message;
 				if(isNullExc)
 					isOtherNullExc = true;
 				else

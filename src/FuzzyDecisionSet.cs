@@ -611,18 +611,16 @@ namespace Fuzzy_Logic_Library
 			{
 				int count = setOne.Count;
 			}
-			catch(System.NullReferenceException caught)
+			catch(System.NullReferenceException)
 			{
-				string message = caught.Message;
 				One = true;
 			}
 			try
 			{
 				int count = setTwo.Count;
 			}
-			catch(System.NullReferenceException caught)
+			catch(System.NullReferenceException)
 			{
-				string message = caught.Message;
 				if ( One )
 					Two = true;
 				else
@@ -669,18 +667,16 @@ namespace Fuzzy_Logic_Library
 			{
 				int count = setOne.Count;
 			}
-			catch(System.NullReferenceException caught)
+			catch(System.NullReferenceException)
 			{
-				string message = caught.Message;
 				One = true;
 			}
 			try
 			{
 				int count = setTwo.Count;
 			}
-			catch(System.NullReferenceException caught)
+			catch(System.NullReferenceException)
 			{
-				string message = caught.Message;
 				if ( One )
 					Two = true;
 				else
