@@ -312,20 +312,20 @@ namespace Fuzzy_Logic_Library
 
 			if ( Count > 1 )
 			{
-				double index = 0;
+				double topScore = 0;
 				int winner = 0;
 				int total = 0;
 				
-				index = WinningValidDecision ( ).Number;
+				topScore = WinningValidDecision ( ).Number;
 				
 				// Raises the threshold to each valid entry at or above it and counts them in
 				// total. Only a total of 1 skips the random draw.
 				for ( int i = 0; i < Count; i++ )
 				{
-					if ( ( ( FuzzyDecision ) this [ i ] ).Number >= index )
+					if ( ( ( FuzzyDecision ) this [ i ] ).Number >= topScore )
 					if ( ( ( FuzzyDecision ) this [ i ] ).IsValid )
 					{
-						index = ( ( FuzzyDecision ) this [ i ] ).Number;
+						topScore = ( ( FuzzyDecision ) this [ i ] ).Number;
 						total ++;
 					}
 				}
@@ -334,13 +334,13 @@ namespace Fuzzy_Logic_Library
 				// skip them.
 				for ( int i = 0; i < Count; i++ )
 				{
-					if ( ( ( FuzzyDecision ) this [ i ] ).Number != index )
+					if ( ( ( FuzzyDecision ) this [ i ] ).Number != topScore )
 						( ( FuzzyDecision ) this [ i ] ).IsValid = false;
 				}
 				
 				if ( total == 1 )
 					for ( int i = 0; i < Count; i++ )
-						if ( ( ( FuzzyDecision ) this [ i ] ).Number == index )
+						if ( ( ( FuzzyDecision ) this [ i ] ).Number == topScore )
 						if ( ( ( FuzzyDecision ) this [ i ] ).IsValid )
 							return ( FuzzyDecision ) this [ i ];
 				
@@ -353,7 +353,7 @@ namespace Fuzzy_Logic_Library
 				{
 					winner = random.Next ( Count );
 					
-					if ( ( ( FuzzyDecision ) this [ winner ] ).Number == index )
+					if ( ( ( FuzzyDecision ) this [ winner ] ).Number == topScore )
 					if ( ( ( FuzzyDecision ) this [ winner ] ).IsValid )
 						return ( FuzzyDecision ) this [ winner ];
 

@@ -75,7 +75,7 @@ namespace Fuzzy_Logic_Library
 
 			if ( Count >= 1 )
 			{
-				double index = 0;
+				double topScore = 0;
 				int winner = 0;
 
 				for ( int i = 0; i < Count; i++)
@@ -92,18 +92,18 @@ namespace Fuzzy_Logic_Library
 				if ( Count == 0 )
 					return null;
 
-				index = ( ( FuzzyDecisionSet ) this [ 0 ] ).Decision.Number;
+				topScore = ( ( FuzzyDecisionSet ) this [ 0 ] ).Decision.Number;
 
 				for ( int i = 0; i < Count; i++ )
 				{
-					if ( ( ( FuzzyDecisionSet ) this [ i ] ).Decision.Number > index )
+					if ( ( ( FuzzyDecisionSet ) this [ i ] ).Decision.Number > topScore )
 					if ( ( ( FuzzyDecisionSet ) this [ i ] ).IsValid )
-						index = ( ( FuzzyDecisionSet ) this [ i ] ).Decision.Number;
+						topScore = ( ( FuzzyDecisionSet ) this [ i ] ).Decision.Number;
 				}
 				
 				for ( int i = 0; i < Count; i++ )
 				{
-					if ( ( ( FuzzyDecisionSet ) this [ i ] ).Decision.Number < index )
+					if ( ( ( FuzzyDecisionSet ) this [ i ] ).Decision.Number < topScore )
 					if ( ( ( FuzzyDecisionSet ) this [ i ] ).IsValid )
 					{
 						RemoveAt ( i );
@@ -117,12 +117,12 @@ namespace Fuzzy_Logic_Library
 				Random random = new Random ( );
 				
 				// There is no attempt limit here. The loop ends only when a draw lands on a valid
-				// set whose Decision.Number equals index.
+				// set whose Decision.Number equals topScore.
 				while ( true )
 				{
 					winner = random.Next ( Count );
 
-					if ( ( ( FuzzyDecisionSet ) this [ winner ] ).Decision.Number == index )
+					if ( ( ( FuzzyDecisionSet ) this [ winner ] ).Decision.Number == topScore )
 					if ( ( ( FuzzyDecisionSet ) this [ winner ] ).IsValid )
 						return ( FuzzyDecisionSet ) this [ winner ];
 				}
