@@ -604,8 +604,8 @@ namespace Fuzzy_Logic_Library
 		/// </summary>
 		public static bool operator == (FuzzyDecisionSet setOne, FuzzyDecisionSet setTwo)
 		{
-			bool	One = false;
-			bool	Two = false;
+			bool	oneIsNull = false;
+			bool	bothAreNull = false;
 
 			try
 			{
@@ -613,7 +613,7 @@ namespace Fuzzy_Logic_Library
 			}
 			catch(System.NullReferenceException)
 			{
-				One = true;
+				oneIsNull = true;
 			}
 			try
 			{
@@ -621,16 +621,15 @@ namespace Fuzzy_Logic_Library
 			}
 			catch(System.NullReferenceException)
 			{
-				if ( One )
-					Two = true;
+				if ( oneIsNull )
+					bothAreNull = true;
 				else
-					One = true;
+					oneIsNull = true;
 			}
 
-			// Two is set only when both are null. One alone means exactly one side is null.
-			if (Two)
+			if (bothAreNull)
 				return true;
-			else if (One)
+			else if (oneIsNull)
 				return false;
 
 			if (setOne.Name != setTwo.Name)
@@ -660,8 +659,8 @@ namespace Fuzzy_Logic_Library
 		/// </summary>
 		public static bool operator != (FuzzyDecisionSet setOne, FuzzyDecisionSet setTwo)
 		{
-			bool	One = false;
-			bool	Two = false;
+			bool	oneIsNull = false;
+			bool	bothAreNull = false;
 
 			try
 			{
@@ -669,7 +668,7 @@ namespace Fuzzy_Logic_Library
 			}
 			catch(System.NullReferenceException)
 			{
-				One = true;
+				oneIsNull = true;
 			}
 			try
 			{
@@ -677,15 +676,15 @@ namespace Fuzzy_Logic_Library
 			}
 			catch(System.NullReferenceException)
 			{
-				if ( One )
-					Two = true;
+				if ( oneIsNull )
+					bothAreNull = true;
 				else
-					One = true;
+					oneIsNull = true;
 			}
 
-			if (Two)
+			if (bothAreNull)
 				return false;
-			else if (One)
+			else if (oneIsNull)
 				return true;
 
 			if (setOne.Name != setTwo.Name)
