@@ -452,8 +452,6 @@ namespace Fuzzy_Logic_Library
 		
 		public bool GetValidByName ( string name )
 		{
-			bool found = false;
-			
 			for ( int i = 0; i < Count; i++ )
 			{
 				if ( name == ( ( FuzzyDecision ) this [ i ] ).Name )
@@ -461,7 +459,7 @@ namespace Fuzzy_Logic_Library
 					return ( ( FuzzyDecision ) this [ i ] ).IsValid;
 				}
 			}
-			return found;
+			return false;
 		}
 		
 		/// <summary>
