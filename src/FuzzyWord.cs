@@ -209,17 +209,17 @@ namespace Fuzzy_Logic_Library
 				// same case.
 				if(comparison[comparison.Length - 1] == 's' || comparison[comparison.Length - 1] == 'S')
 				{
-					string test = comparison.Remove(comparison.Length - 1, 1);
+					string singular = comparison.Remove(comparison.Length - 1, 1);
 
-					if(test == "" || test == null)
+					if(singular == "" || singular == null)
 						return null;
 
 					// removes any possesive apostrophes
-					if(test[test.Length - 1] == '\'')
-						test = test.Remove(test.Length - 1, 1);
+					if(singular[singular.Length - 1] == '\'')
+						singular = singular.Remove(singular.Length - 1, 1);
 					
 					// if the word matches without the plurolaising letter, it gets a value of one
-					if(test == Word)
+					if(singular == Word)
 					{
 						// Each returned word is built from the comparison string, so its own
 						// Number is that string's value.
